@@ -84,10 +84,14 @@ namespace Wizard
 				}
 				m_ParticleSystem.Emit(particle);
 			}
-			// Only a looping system rearms the timer.
+			// Only a looping system rearms the timer; a non-looping one stops after its one burst.
 			if( m_ParticleSystem.loop )
 			{
 				m_Timer = m_EmissionFrequency;
+			}
+			else
+			{
+				enabled = false;
 			}
 		}
 	}
