@@ -19,11 +19,11 @@ namespace Cute
 		/// </summary>
 		IEnumerator Start()
 		{
-			while(Toolbox.BootSystem==null)yield return 0;
+			while(Wizard.ToolboxGame.Toolbox.BootSystem==null)yield return 0;
 
 			UIManager.ChangeViewSceneParam par=new UIManager.ChangeViewSceneParam();
 			par.IsSimpleChange=true;
-			UIManager.ChangeViewScene(UIManager.ViewScene.Splash,par);			
+			UIManager.GetInstance().ChangeViewScene(UIManager.ViewScene.Splash,par);			
 		}
 	}
 }

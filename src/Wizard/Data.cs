@@ -1,0 +1,11 @@
+namespace Wizard
+{
+	/// <summary>
+	/// Data the game has loaded or received.
+	/// </summary>
+	public static class Data
+	{
+		/// <summary>The text table; null until GameMgr's boot loads it.</summary>
+		public static SystemText SystemText;
+	}
+}
