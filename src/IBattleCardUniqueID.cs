@@ -1,0 +1,6 @@
+public interface IBattleCardUniqueID
+{
+	bool IsPlayer { get; }
+
+	int Index { get; }
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public interface ISkillBattlePlayerFilter
+{
+	IEnumerable<IBattlePlayerReadOnlyInfo> Filtering(BattlePlayerReadOnlyInfoPair playerInfoPair);
+}

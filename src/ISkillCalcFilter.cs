@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public interface ISkillCalcFilter
+{
+	int Filtering(IEnumerable<int> parameters);
+}

@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using Wizard.Battle;
+
+public interface ISkillCardFilter
+{
+	IEnumerable<IReadOnlyBattleCardInfo> Filtering(IEnumerable<IReadOnlyBattleCardInfo> cards, SkillOptionValue option);
+}

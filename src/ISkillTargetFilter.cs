@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using Wizard.Battle;
+
+public interface ISkillTargetFilter
+{
+	IEnumerable<IReadOnlyBattleCardInfo> Filtering(IEnumerable<IBattlePlayerReadOnlyInfo> battlePlayerInfos, SkillConditionCheckerOption option);
+}

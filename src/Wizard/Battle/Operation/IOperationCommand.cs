@@ -1,0 +1,6 @@
+namespace Wizard.Battle.Operation
+{
+	public interface IOperationCommand
+	{
+	}
+}
