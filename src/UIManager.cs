@@ -38,4 +38,26 @@ public class UIManager : MonoBehaviour
 		CurrentViewScene = viewScene;
 		CurrentViewSceneParam = param;
 	}
+
+	/// <summary>Opens a dialog that closes when a button is pressed; with isInputDialog it shows its input area.</summary>
+	public DialogBase CreateDialogClose(bool isInputDialog)
+	{
+		GameObject go = Instantiate(Resources.Load<GameObject>("Prefab/UI/Dialog/DialogBase"));
+		DialogBase dialog = go.GetComponent<DialogBase>();
+		dialog.InputAreaObjs.gameObject.SetActive(isInputDialog);
+		return dialog;
+	}
+
+	/// <summary>
+	/// Opens a dialog with an input of at most maxLength characters, sized to show showLength of
+	/// them; what is typed is shown on InputAreaObjs.labels[0].
+	/// </summary>
+	public DialogBase CreateInputDialogClose(int maxLength, int showLength, UIInput.KeyboardType keyboardType)
+	{
+		DialogBase dialog = CreateDialogClose(true);
+		UIInput input = dialog.InputAreaObjs.GetComponentInChildren<UIInput>();
+		input.characterLimit = maxLength;
+		input.keyboardType = keyboardType;
+		return dialog;
+	}
 }

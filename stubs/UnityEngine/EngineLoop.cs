@@ -143,7 +143,7 @@ namespace UnityEngine
 			if (src == null) return original;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			GameObject copy = Shell(src, map);
-			if (!src.m_IsAsset) copy.name = src.name + "(Clone)";
+			copy.name = src.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in map.ToArray())
 			{
 				if (pair.Key is Component c && !(c is Transform)) CopyFields(c, (Component)pair.Value, map);
