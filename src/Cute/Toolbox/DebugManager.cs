@@ -7,6 +7,8 @@ namespace Cute.Toolbox
 	/// </summary>
 	public static class DebugManager
 	{
+		public static DebugPage DebugPage = new DebugPage();
+
 		public static void Log(string message)
 		{
 			Debug.Log(message);

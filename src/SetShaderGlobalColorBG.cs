@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The field's background colour manager, on the field's "SetMaterialColorBGManager" child.
+/// </summary>
+public class SetShaderGlobalColorBG : MonoBehaviour
+{
+}
