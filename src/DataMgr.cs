@@ -1,5 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
+using Wizard;
 
 public class DataMgr : MonoBehaviour
 {
+	/// <summary>The default decks by deck id.</summary>
+	public Dictionary<int, DeckData> m_DefaultDeckDataDict = new Dictionary<int, DeckData>();
+
+	private Dictionary<int, ClassCharaPrm> m_ClassPrmDict = new Dictionary<int, ClassCharaPrm>();
+
+	/// <summary>Builds the default decks and the class characters from the master data; the boot calls it.</summary>
+	public void SetupFromMasterData()
+	{
+		MasterDataManager master = MasterDataManager.instance;
+		m_DefaultDeckDataDict.Clear();
+		foreach (Dictionary<string, string> row in master.masterDefaultDeck.rows)
+		{
+			int deckId = int.Parse(row["deck_id"]);
+			DeckData deck = new DeckData(deckId);
+			deck.SetDeckClassID(int.Parse(row["class_id"]));
+			deck.SetDeckName(row["deck_name"]);
+			deck.SetDeckSleeveID(int.Parse(row["sleeve_id"]));
+			// Default decks are prebuilt: complete and available.
+			deck.SetDeckIsComplete(true);
+			deck.SetDeckIsAvailable(true);
+			deck.SetCardIdList(row["card_ids"].Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList());
+			m_DefaultDeckDataDict.Add(deckId, deck);
+		}
+		m_ClassPrmDict.Clear();
+		foreach (Dictionary<string, string> row in master.masterClassCharaMaster.rows)
+		{
+			m_ClassPrmDict.Add(int.Parse(row["class_id"]), new ClassCharaPrm((CardBasePrm.ClanType)Enum.Parse(typeof(CardBasePrm.ClanType), row["clan"])));
+		}
+	}
+
+	/// <summary>The class character of a class id (throws for an id the master data lacks).</summary>
+	public ClassCharaPrm GetAllClassPrm(int classId)
+	{
+		return m_ClassPrmDict[classId];
+	}
 }

@@ -5,8 +5,8 @@ using Wizard.ToolboxGame;
 
 /// <summary>
 /// The game's start. It sits on the object named "GameMgr" that the GameMgr scene holds: on Awake
-/// it creates the managers and singletons, then its boot loads the game's data and sets the boot
-/// system that the title waits for.
+/// it creates the managers and singletons, then its boot loads the game's data (the text table
+/// and the master data) and sets the boot system that the title waits for.
 /// </summary>
 public class GameMgr : MonoBehaviour
 {
@@ -56,11 +56,14 @@ public class GameMgr : MonoBehaviour
 		m_PrefabMgr = gameObject.AddComponent<PrefabMgr>();
 		gameObject.AddComponent<UIManager>();
 		gameObject.AddComponent<TempData>();
+		gameObject.AddComponent<MasterDataManager>();
 	}
 
 	IEnumerator Start()
 	{
 		Data.SystemText = SystemText.Load("Text/SystemText");
+		MasterDataManager.instance.SetupAllMasterGroups();
+		m_DataMgr.SetupFromMasterData();
 		yield return null;
 
 		Toolbox.BootSystem = this;

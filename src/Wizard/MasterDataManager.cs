@@ -592,6 +592,18 @@ namespace Wizard
 		}
 
 		/// <summary>
+		/// Sets up every group of GetKnownMasterGroups; true when each one was set up.
+		/// </summary>
+		public bool SetupAllMasterGroups()
+		{
+			bool result = true;
+			foreach (string groupName in GetKnownMasterGroups()) {
+				result &= SetupMasterGroup(groupName);
+			}
+			return result;
+		}
+
+		/// <summary>
 		/// データベースのアンロード。
 		/// </summary>
 		public void UnloadDatabases()

@@ -1,0 +1,13 @@
+public class CardBasePrm
+{
+	public enum ClanType
+	{
+		ELF,
+		ROYAL,
+		WITCH,
+		DRAGON,
+		NECRO,
+		VAMPIRE,
+		BISHOP,
+	}
+}
