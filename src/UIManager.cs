@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -19,6 +20,8 @@ public class UIManager : MonoBehaviour
 
 	private static UIManager s_Instance;
 
+	private static Dictionary<UIWidget, Color> s_GreyColorDict = new Dictionary<UIWidget, Color>(ReferenceEqualityComparer.Instance);
+
 	/// <summary>The view scene last changed to; the next screen is decided by it.</summary>
 	public ViewScene? CurrentViewScene { get; private set; }
 	public ChangeViewSceneParam CurrentViewSceneParam { get; private set; }
@@ -26,6 +29,32 @@ public class UIManager : MonoBehaviour
 	public static UIManager GetInstance()
 	{
 		return s_Instance;
+	}
+
+	/// <summary>
+	/// Greys the object (its widgets grey, its buttons disabled), or with false turns it back: the
+	/// widgets get the colours they had before and the buttons are enabled.
+	/// </summary>
+	public static void SetObjectToGrey(GameObject go, bool isGrey)
+	{
+		foreach (UIWidget widget in go.GetComponentsInChildren<UIWidget>(true))
+		{
+			Color color;
+			if (isGrey && !s_GreyColorDict.ContainsKey(widget))
+			{
+				s_GreyColorDict[widget] = widget.color;
+				widget.color = new Color(0.5f, 0.5f, 0.5f, widget.color.a);
+			}
+			else if (!isGrey && s_GreyColorDict.TryGetValue(widget, out color))
+			{
+				widget.color = color;
+				s_GreyColorDict.Remove(widget);
+			}
+		}
+		foreach (UIButton button in go.GetComponentsInChildren<UIButton>(true))
+		{
+			button.isEnabled = !isGrey;
+		}
 	}
 
 	void Awake()
