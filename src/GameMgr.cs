@@ -50,12 +50,14 @@ public class GameMgr : MonoBehaviour
 		m_GameManagerObj = gameObject;
 		DontDestroyOnLoad(gameObject);
 
+		gameObject.AddComponent<CriWareInitializer>();
 		m_EffectMgr = gameObject.AddComponent<EffectMgr>();
 		m_SoundMgr = gameObject.AddComponent<SoundMgr>();
 		m_DataMgr = gameObject.AddComponent<DataMgr>();
 		m_PrefabMgr = gameObject.AddComponent<PrefabMgr>();
 		gameObject.AddComponent<UIManager>();
 		gameObject.AddComponent<TempData>();
+		gameObject.AddComponent<VideoHostingInitializer>();
 	}
 
 	IEnumerator Start()

@@ -60,4 +60,94 @@ public class UIManager : MonoBehaviour
 		input.keyboardType = keyboardType;
 		return dialog;
 	}
+
+	public enum UrlType
+	{
+		NICONICO,
+		NICONICO_PUBLISH,
+	}
+
+	public enum WebViewType
+	{
+		HELP,
+	}
+
+	private static readonly string[] s_Urls = { "https://www.nicovideo.jp/", "https://live.nicovideo.jp/" };
+
+	private VideoHostingHUD m_VideoHostingHUD;
+
+	/// <summary>Shows the video hosting overlay in the mode; an overlay already in that mode stays.</summary>
+	public void CreateVideoHostingHUD(VideoHostingHUD.HUDMode mode)
+	{
+		if (m_VideoHostingHUD != null && m_VideoHostingHUD.Mode == mode)
+		{
+			return;
+		}
+		DestroyVideoHostingHUD();
+		m_VideoHostingHUD = Instantiate(Resources.Load<GameObject>("Prefab/VideoHosting/VideoHostingHUD")).GetComponent<VideoHostingHUD>();
+		m_VideoHostingHUD.Mode = mode;
+	}
+
+	public void DestroyVideoHostingHUD()
+	{
+		if (m_VideoHostingHUD != null)
+		{
+			Destroy(m_VideoHostingHUD.gameObject);
+		}
+		m_VideoHostingHUD = null;
+	}
+
+	public VideoHostingHUD GetVideoHostingHUD()
+	{
+		return m_VideoHostingHUD;
+	}
+
+	/// <summary>Opens the settings dialog that holds the settings of the type.</summary>
+	public DialogBase createSetting(Wizard.Dialog.Setting.SettingBase.Type type)
+	{
+		DialogBase dialog = CreateDialogClose(false);
+		dialog.SetSize(DialogBase.Size.L);
+		dialog.SetButtonLayout(DialogBase.ButtonLayout.OkBtn);
+		GameObject setting = new GameObject(type.ToString());
+		setting.AddComponent<Wizard.Dialog.Setting.SettingBase>().m_Type = type;
+		dialog.SetObj(setting);
+		return dialog;
+	}
+
+	/// <summary>Asks whether to open the site in the browser; OK opens it.</summary>
+	public void CreateOpenURLWindow(UrlType type)
+	{
+		string url = s_Urls[(int)type];
+		DialogBase dialog = CreateDialogClose(false);
+		dialog.SetSize(DialogBase.Size.S);
+		dialog.SetButtonLayout(DialogBase.ButtonLayout.BlueBtn_CancelBtn);
+		dialog.SetText(url);
+		dialog.onPushButton1 += () => Application.OpenURL(url);
+	}
+
+	/// <summary>Shows the tip of the type the first time only.</summary>
+	public void CheckFirstTips(Wizard.FirstTips.TipsType type)
+	{
+		string key = "FIRST_TIPS_" + type;
+		if (PlayerPrefs.GetInt(key, 0) != 0)
+		{
+			return;
+		}
+		PlayerPrefs.SetInt(key, 1);
+		DialogBase dialog = CreateDialogClose(false);
+		dialog.SetButtonLayout(DialogBase.ButtonLayout.OkBtn);
+		dialog.SetObj(Instantiate(Resources.Load<GameObject>("Prefab/UI/FirstTips/" + type)));
+	}
+
+	/// <summary>Opens the web page of the type in a dialog's web view screen.</summary>
+	public DialogBase OpenWebView(WebViewType type)
+	{
+		DialogBase dialog = CreateDialogClose(false);
+		dialog.SetSize(DialogBase.Size.L);
+		dialog.SetButtonLayout(DialogBase.ButtonLayout.OkBtn);
+		GameObject screen = new GameObject(type.ToString());
+		screen.AddComponent<Wizard.WebViewScreen>();
+		dialog.SetObj(screen);
+		return dialog;
+	}
 }

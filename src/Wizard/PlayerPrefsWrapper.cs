@@ -13,7 +13,7 @@ namespace Wizard
 
 		private static readonly Dictionary<string, int> s_Defaults = new Dictionary<string, int>()
 		{
-			{ VIDEOHOSTING_FLAGS, 1 },
+			{ VIDEOHOSTING_FLAGS, VideoHostingUtil.VIDEOHOSTING_OPTION_DEFAULT },
 		};
 
 		public static bool GetBool(string key)
