@@ -139,7 +139,7 @@ public class UIManager : MonoBehaviour
 		dialog.SetObj(Instantiate(Resources.Load<GameObject>("Prefab/UI/FirstTips/" + type)));
 	}
 
-	/// <summary>Opens the web page of the type in a dialog's web view screen.</summary>
+	/// <summary>Opens a dialog holding the web view screen of the page type (the platform web view draws the page over it).</summary>
 	public DialogBase OpenWebView(WebViewType type)
 	{
 		DialogBase dialog = CreateDialogClose(false);
