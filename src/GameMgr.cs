@@ -50,6 +50,7 @@ public class GameMgr : MonoBehaviour
 		m_GameManagerObj = gameObject;
 		DontDestroyOnLoad(gameObject);
 
+		gameObject.AddComponent<CriWareInitializer>();
 		m_EffectMgr = gameObject.AddComponent<EffectMgr>();
 		m_SoundMgr = gameObject.AddComponent<SoundMgr>();
 		m_DataMgr = gameObject.AddComponent<DataMgr>();
@@ -57,6 +58,7 @@ public class GameMgr : MonoBehaviour
 		gameObject.AddComponent<UIManager>();
 		gameObject.AddComponent<TempData>();
 		gameObject.AddComponent<MasterDataManager>();
+		gameObject.AddComponent<VideoHostingInitializer>();
 	}
 
 	IEnumerator Start()

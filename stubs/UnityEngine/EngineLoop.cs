@@ -78,6 +78,7 @@ namespace UnityEngine
 			SceneManagement.SceneManager.Clear();
 			Shader.s_Included.Clear();
 			Debug.Logs.Clear();
+			Application.OpenedURLs.Clear();
 			Screen.SetResolution(1920, 1080, true);
 		}
 
