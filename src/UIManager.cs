@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -59,5 +61,54 @@ public class UIManager : MonoBehaviour
 		input.characterLimit = maxLength;
 		input.keyboardType = keyboardType;
 		return dialog;
+	}
+
+	/// <summary>Told the chosen deck's id, whether it is a default deck, and the picker's isBattleEnd.</summary>
+	public Action<int, bool, bool> OnSelectDeck;
+
+	private DialogBase m_DeckWindow;
+
+	/// <summary>
+	/// Opens the deck picker with msg as its text: one item per deck DataMgr holds (default decks,
+	/// then custom decks), each showing its name and holding its id in a DeckIndex; choosing an item
+	/// calls OnSelectDeck and leaves the picker open. The menu's picker is the plain one: parent,
+	/// isBattle and battleIndex are not read.
+	/// </summary>
+	public DialogBase creatDeckWindow(GameObject parent, bool isBattle, int battleIndex, bool isBattleEnd, string msg)
+	{
+		m_DeckWindow = CreateDialogClose(false);
+		m_DeckWindow.SetText(msg);
+		m_DeckWindow.SetButtonLayout(DialogBase.ButtonLayout.OkBtn);
+		m_DeckWindow.transform.FindChild("Frame/Button1").gameObject.SetActive(false);
+		GameObject list = new GameObject("DeckList");
+		DataMgr dataMgr = GameMgr.GetIns().GetDataMgrIns();
+		foreach (KeyValuePair<int, DeckData> deck in dataMgr.m_DefaultDeckDataDict)
+		{
+			AddDeckItem(list, deck.Key, deck.Value, true, isBattleEnd);
+		}
+		foreach (KeyValuePair<int, DeckData> deck in dataMgr.m_CustomDeckDataDict)
+		{
+			AddDeckItem(list, deck.Key, deck.Value, false, isBattleEnd);
+		}
+		m_DeckWindow.SetObj(list);
+		return m_DeckWindow;
+	}
+
+	private void AddDeckItem(GameObject list, int deckId, DeckData deck, bool isDefault, bool isBattleEnd)
+	{
+		GameObject item = NGUITools.AddChild(list, Resources.Load<GameObject>("Prefab/UI/Dialog/DeckItem"));
+		DeckIndex index = item.GetComponent<DeckIndex>();
+		index.DeckId = deckId;
+		item.GetComponentInChildren<UILabel>().text = deck.GetDeckName();
+		item.GetComponent<UIButton>().onClick.Add(new EventDelegate(() => OnSelectDeck(index.DeckId, isDefault, isBattleEnd)));
+	}
+
+	/// <summary>Closes the deck picker when it is open.</summary>
+	public void closeDeckWindow()
+	{
+		if (m_DeckWindow != null)
+		{
+			m_DeckWindow.Close();
+		}
 	}
 }
