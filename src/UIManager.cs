@@ -159,11 +159,11 @@ public class UIManager : MonoBehaviour
 	public void CheckFirstTips(Wizard.FirstTips.TipsType type)
 	{
 		string key = "FIRST_TIPS_" + type;
-		if (PlayerPrefs.GetInt(key, 0) != 0)
+		if (Wizard.PlayerPrefsWrapper.GetBool(key))
 		{
 			return;
 		}
-		PlayerPrefs.SetInt(key, 1);
+		Wizard.PlayerPrefsWrapper.SetBool(key, true);
 		DialogBase dialog = CreateDialogClose(false);
 		dialog.SetButtonLayout(DialogBase.ButtonLayout.OkBtn);
 		dialog.SetObj(Instantiate(Resources.Load<GameObject>("Prefab/UI/FirstTips/" + type)));

@@ -57,12 +57,12 @@ public class VideoHostingHUD : MonoBehaviour
 
 	public void OnStartRecording()
 	{
-		SetMarks(m_RecMark, true, false);
+		SetMarks(m_RecMark, true);
 	}
 
 	public void OnFinishRecording()
 	{
-		SetMarks(m_RecMark, false, false);
+		SetMarks(m_RecMark, false);
 	}
 
 	public void OnPauseRecording()
@@ -77,12 +77,12 @@ public class VideoHostingHUD : MonoBehaviour
 
 	public void OnStartPublishing()
 	{
-		SetMarks(m_LiveMark, true, false);
+		SetMarks(m_LiveMark, true);
 	}
 
 	public void OnFinishPublishing()
 	{
-		SetMarks(m_LiveMark, false, false);
+		SetMarks(m_LiveMark, false);
 	}
 
 	public void OnPausePublishing()
@@ -90,10 +90,11 @@ public class VideoHostingHUD : MonoBehaviour
 		m_PauseMark.SetActive(true);
 	}
 
-	private void SetMarks(GameObject mark, bool isOn, bool isPaused)
+	/// <summary>Shows or hides the mark; either way the pause mark goes.</summary>
+	private void SetMarks(GameObject mark, bool isOn)
 	{
 		mark.SetActive(isOn);
-		m_PauseMark.SetActive(isPaused);
+		m_PauseMark.SetActive(false);
 	}
 
 	/// <summary>Shows the adjust frame around the face camera's preview.</summary>

@@ -27,7 +27,6 @@ namespace UnityEngine
 		public static readonly List<string> Logs = new List<string>();
 
 		public static void Log(object message) { Logs.Add(Convert.ToString(message)); }
-		public static void LogWarning(object message) { Logs.Add("Warning: " + message); }
 		public static void LogError(object message) { Logs.Add("Error: " + message); }
 		public static void Assert(bool condition) { if (!condition) Logs.Add("Assertion failed"); }
 	}
@@ -38,7 +37,6 @@ namespace UnityEngine
 
 		public static int GetInt(string key, int defaultValue = 0) { return s_Values.TryGetValue(key, out object v) ? (int)v : defaultValue; }
 		public static void SetInt(string key, int value) { s_Values[key] = value; }
-		public static bool HasKey(string key) { return s_Values.ContainsKey(key); }
 		public static void DeleteAll() { s_Values.Clear(); }
 		public static void Save() { }
 	}

@@ -200,15 +200,11 @@ namespace UnityEngine
 				for (int i = 0; i < a.Length; i++) na.SetValue(Remap(a.GetValue(i), map), i);
 				return na;
 			}
-			if (value is IList list && value.GetType().IsGenericType && typeof(Object).IsAssignableFrom(value.GetType().GetGenericArguments()[0]))
+			if (value is IList list && value.GetType().IsGenericType)
 			{
 				IList nl = (IList)Activator.CreateInstance(value.GetType());
 				foreach (object item in list) nl.Add(Remap(item, map));
 				return nl;
-			}
-			if (value is IList copyList && value.GetType().IsGenericType && !(value is Array))
-			{
-				return Activator.CreateInstance(value.GetType(), copyList);
 			}
 			return value;
 		}

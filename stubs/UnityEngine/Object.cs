@@ -333,7 +333,5 @@ namespace UnityEngine
 			}
 			return t;
 		}
-
-		public Transform Find(string path) { return FindChild(path); }
 	}
 }
