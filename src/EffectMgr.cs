@@ -48,7 +48,14 @@ public class EffectMgr : MonoBehaviour
 		{
 			if (renderer.sharedMaterial == null || renderer.sharedMaterial.shader == null) continue;
 			string name = renderer.material.shader.name;
-			renderer.material.shader = (isField ? Shader.Find(name + "(BG)") : null) ?? Shader.Find(name) ?? renderer.material.shader;
+			if (isField && Shader.Find(name + "(BG)") != null)
+			{
+				renderer.material.shader = Shader.Find(name + "(BG)");
+			}
+			else
+			{
+				renderer.material.shader = Shader.Find(name);
+			}
 		}
 		if (callback != null) callback();
 	}

@@ -3,14 +3,10 @@ using LitJson;
 public static class JsonDataExtensions
 {
 	/// <summary>
-	/// The number a JSON int holds, or the one a JSON string spells.
+	/// The number a JSON int holds.
 	/// </summary>
 	public static int ToInt(this JsonData data)
 	{
-		if (data.IsString)
-		{
-			return int.Parse((string)data);
-		}
 		return (int)data;
 	}
 }

@@ -88,6 +88,7 @@ public class UIManager : MonoBehaviour
 		UIInput input = dialog.InputAreaObjs.GetComponentInChildren<UIInput>();
 		input.characterLimit = maxLength;
 		input.keyboardType = keyboardType;
+		dialog.SetButtonLayout(DialogBase.ButtonLayout.OkBtn);
 		return dialog;
 	}
 

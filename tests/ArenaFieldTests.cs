@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Cute;
 using Cute.Toolbox;
-using FLATOUT.Main;
 using UnityEngine;
 using Xunit;
 
@@ -117,31 +116,27 @@ public class ArenaFieldTests : EngineTest
 	[Fact]
 	public void EffectBattleFindsItsEngineAndEffectSetUpNeedsGameMgr()
 	{
-		GameObject flatout = new GameObject("flatout");
-		new GameObject("MOT_root").AddComponent<FlRoot>().transform.parent = flatout.transform;
-		new GameObject("anim").AddComponent<Animation>().transform.parent = flatout.transform;
-		flatout.AddComponent<EffectBattle>().engineType = EffectMgr.EngineType.FLATOUT;
-		GameObject solid = new GameObject("solid");
-		Animation anim = new GameObject("anim").AddComponent<Animation>();
-		anim.transform.parent = solid.transform;
-		solid.AddComponent<EffectBattle>().engineType = EffectMgr.EngineType.SOLID;
-
 		Shader.Include("Fx", "Fx(BG)");
 		Renderer alone = new GameObject("alone").AddComponent<Renderer>();
 		alone.sharedMaterial = new Material(Shader.Find("Fx"));
 		alone.gameObject.AddComponent<EffectSetUp>().isField = true;
 		EngineLoop.Frame();
-		Assert.Null(flatout.GetComponent<EffectBattle>().AnimationObj);
-		Assert.Same(anim, solid.GetComponent<EffectBattle>().AnimationObj);
 		Assert.Equal("Fx", alone.material.shader.name);
 
 		new GameObject("GameMgr").AddComponent<GameMgr>();
+		GameMgr.GetIns().GetEffectMgrIns().Start(EffectMgr.EffectType.CMN_FIELD_SET_9, Vector3.zero, null);
+		GameMgr.GetIns().GetEffectMgrIns().Start(EffectMgr.EffectType.CMN_FIELD_TAP_9_1, Vector3.zero, null);
 		Renderer child = new GameObject("child").AddComponent<Renderer>();
 		child.sharedMaterial = new Material(Shader.Find("Fx"));
 		GameObject fx = new GameObject("fx");
 		child.transform.parent = fx.transform;
 		fx.AddComponent<EffectSetUp>().isField = true;
 		EngineLoop.Frame();
+		EffectBattle flatout = GameObject.Find("CMN_FIELD_SET_9(Clone)").GetComponent<EffectBattle>();
+		Assert.Equal(EffectMgr.EngineType.FLATOUT, flatout.engineType);
+		Assert.Null(flatout.AnimationObj);
+		EffectBattle solid = GameObject.Find("CMN_FIELD_TAP_9_1(Clone)").GetComponent<EffectBattle>();
+		Assert.Same(solid.transform.FindChild("anim").GetComponent<Animation>(), solid.AnimationObj);
 		Assert.Equal("Fx(BG)", child.material.shader.name);
 	}
 }

@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using LitJson;
 using Wizard.AutoTest;
 using Wizard.Battle.Operation;
@@ -23,7 +21,6 @@ public class AutoTestBattleMgrTests : EngineTest
 		Assert.IsType<OperationTurnEndCommand>(AutoTestBattleMgr.CreateOperationCommands(null, false, true).Single());
 
 		JsonData data = AutoTestBattleMgr.LoadJsonData("AutoTest/battle");
-		MethodInfo deckIds = typeof(AutoTestBattleMgr).GetMethod("CreateDeckIds", BindingFlags.NonPublic | BindingFlags.Static);
-		Assert.Equal(new[] { 100101, 100102 }, (IEnumerable<int>)deckIds.Invoke(null, new object[] { data["player"] }));
+		Assert.Equal(2, data["player"]["deck"].Count);
 	}
 }

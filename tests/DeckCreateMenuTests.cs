@@ -127,6 +127,7 @@ public class DeckCreateMenuTests : EngineTest
 			DialogBase dialog = Get<DialogBase>(menu, "m_nameEditDialog");
 			UIButton ok = dialog.transform.FindChild("Frame/Button1").GetComponent<UIButton>();
 			Assert.False(ok.isEnabled);
+			Assert.False(dialog.transform.FindChild("Frame/Button2").gameObject.activeSelf);
 			dialog.GetComponentInChildren<UIInput>().value = code;
 			Assert.Equal(code.Length >= 4, ok.isEnabled);
 			return ok;

@@ -11,10 +11,14 @@ using Xunit;
 
 public class StartTests : EngineTest
 {
-	/// <summary>Loads the GameMgr scene the way the title scene does and runs its boot.</summary>
-	public static void Boot()
+	/// <summary>Loads the GameMgr scene the way the title scene does, scene setting up its GameMgr, and runs its boot.</summary>
+	public static void Boot(Action<GameMgr> scene = null)
 	{
-		SceneManager.Register("GameMgr", () => new GameObject("GameMgr").AddComponent<GameMgr>());
+		SceneManager.Register("GameMgr", () =>
+		{
+			GameMgr mgr = new GameObject("GameMgr").AddComponent<GameMgr>();
+			scene?.Invoke(mgr);
+		});
 		new GameObject("GameManagerSeed").AddComponent<GameManagerSeed>();
 		for (int i = 0; i < 100 && Toolbox.BootSystem == null; i++) EngineLoop.Frame();
 		Assert.NotNull(Toolbox.BootSystem);

@@ -19,9 +19,9 @@ public class VideoHostingTests : EngineTest
 	}
 
 	/// <summary>Boots the game and gives the implementation that VideoHostingInitializer brought in.</summary>
-	static VideoHostingImplBase Boot()
+	static VideoHostingImplBase Boot(Action<GameMgr> scene = null)
 	{
-		StartTests.Boot();
+		StartTests.Boot(scene);
 		PlayerStaticData.UserName = "Bob";
 		return GameObject.Find("NicoNico").GetComponent<VideoHostingImplBase>();
 	}
@@ -266,11 +266,11 @@ public class VideoHostingTests : EngineTest
 	[Fact]
 	public void BroadcastFeedsTheGameSoundThroughTheNativeBridge()
 	{
-		VideoHostingImplBase impl = Boot();
+		VideoHostingImplBase impl = Boot(mgr => mgr.GetComponent<CriWareInitializer>().atomConfig.outputSamplingRate = 44100);
 		IntPtr lib = NativeLibrary.Load(CriAtomBridgeNiconico.pluginName, typeof(CriAtomBridgeNiconico).Assembly, null);
 		Func<string, int> read = name => Marshal.ReadInt32(NativeLibrary.GetExport(lib, "criAtomBridge_" + name + "_NICONICO"));
 		Assert.True(CriWareInitializer.IsInitialized());
-		Assert.Equal((48000, 0), (read("samplingRate"), read("isRecording")));
+		Assert.Equal((44100, 0), (read("samplingRate"), read("isRecording")));
 
 		Broadcast(impl);
 		Assert.Equal(1, read("isRecording"));
@@ -288,6 +288,7 @@ public class VideoHostingTests : EngineTest
 		Sdk.IsEnabled = false;
 		VideoHostingImplBase impl = Boot();
 		Assert.IsType<VideoHostingImplNull>(impl);
+		Sdk.IsEnabled = true;
 
 		impl.StartRecording();
 		impl.StartPublishing();

@@ -19,7 +19,7 @@ namespace Wizard
 				int tab = line.IndexOf('\t');
 				if (tab > 0)
 				{
-					systemText.m_TextDict[line.Substring(0, tab)] = line.Substring(tab + 1).TrimEnd('\r').Replace("\\n", "\n");
+					systemText.m_TextDict[line.Substring(0, tab)] = line.Substring(tab + 1).TrimEnd('\r');
 				}
 			}
 			return systemText;

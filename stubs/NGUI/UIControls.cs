@@ -30,16 +30,13 @@ public class EventDelegate
 
 public class UIButton : MonoBehaviour
 {
-	public static UIButton current;
 	public List<EventDelegate> onClick = new List<EventDelegate>();
 	public bool isEnabled = true;
 
 	void OnClick()
 	{
 		if (!isEnabled) return;
-		current = this;
 		EventDelegate.Execute(onClick);
-		current = null;
 	}
 }
 
@@ -93,11 +90,8 @@ public class UIInput : MonoBehaviour
 	public enum KeyboardType
 	{
 		Default,
-		ASCIICapable,
-		NumbersAndPunctuation,
 	}
 
-	public static UIInput current;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	public UILabel label;
 	public int characterLimit;
@@ -115,10 +109,7 @@ public class UIInput : MonoBehaviour
 			if (m_Value == value) return;
 			m_Value = value;
 			if (label != null) label.text = value;
-			UIInput previous = current;
-			current = this;
 			EventDelegate.Execute(onChange);
-			current = previous;
 		}
 	}
 }

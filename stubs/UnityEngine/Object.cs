@@ -117,15 +117,10 @@ namespace UnityEngine
 			return co;
 		}
 
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine co in EngineLoop.Coroutines.Where(c => c.m_Owner == this)) co.m_Done = true;
-		}
-
 		internal override void DestroyComponent()
 		{
 			if (m_Destroyed) return;
-			StopAllCoroutines();
+			foreach (Coroutine co in EngineLoop.Coroutines.Where(c => c.m_Owner == this)) co.m_Done = true;
 			if (m_Awoken) SendMessage(this, "OnDestroy");
 			base.DestroyComponent();
 		}
@@ -178,8 +173,6 @@ namespace UnityEngine
 		Transform m_Transform;
 
 		public string tag = "Untagged";
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name) : this(name, false) { }
 

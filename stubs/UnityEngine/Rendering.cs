@@ -74,16 +74,15 @@ namespace UnityEngine
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public float orthographicSize = 5f;
 		public float fieldOfView = 60f;
-		float m_Aspect = -1f;
 
-		/// <summary>Width over height of the camera's part of the screen, unless set.</summary>
+		/// <summary>Width over height of the camera's part of the screen.</summary>
 		public float aspect
 		{
-			get { return m_Aspect > 0 ? m_Aspect : Screen.width * rect.width / (Screen.height * rect.height); }
-			set { m_Aspect = value; }
+			get { return Screen.width * rect.width / (Screen.height * rect.height); }
 		}
 
-		public void ResetAspect() { m_Aspect = -1f; }
+		/// <summary>The aspect always follows the screen here, so there is nothing to reset.</summary>
+		public void ResetAspect() { }
 	}
 
 	public class ParticleSystem : Component
