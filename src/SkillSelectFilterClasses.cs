@@ -106,8 +106,7 @@ public class SkillUserSelectFilter : ISkillSelectFilter
 
 	public int CalcCount(SkillOptionValue option)
 	{
-		// Returns 1 whatever count was passed to the constructor.
-		return 1;
+		return m_contText;
 	}
 
 	public IEnumerable<BattleCardBase> Filtering(IEnumerable<BattleCardBase> cards, SkillOptionValue option)

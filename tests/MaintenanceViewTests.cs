@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Wizard;
 using Xunit;
@@ -73,6 +75,21 @@ public class MaintenanceViewTests : EngineTest
 		Data.MyPage.data.maintenance_code_list.Clear();
 		page.StartCoroutine(view.SetMaintenanceDisplay());
 		Assert.All(all, b => AssertGrey(b, false, 0));
+
+		// A view that is collected clears its plates and greys on the main thread.
+		Data.MyPage.data.maintenance_code_list.Add(M.DECK_MAINTENANCE);
+		Display(page, groups[4].buttons[0]);
+		GC.Collect();
+		GC.WaitForPendingFinalizers();
+		EngineLoop.Frame();
+		Assert.All(all, b => AssertGrey(b, false, 0));
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	static void Display(UIBase page, UIButton deck)
+	{
+		page.StartCoroutine(new MaintenanceView(page).SetMaintenanceDisplay());
+		AssertGrey(deck, true, 1);
 	}
 
 	[Fact]

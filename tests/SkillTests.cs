@@ -159,7 +159,7 @@ public class SkillTests
 		SkillOptionValue three = new SkillOptionValue(new Dictionary<string, int> { { "N", 3 } });
 		Assert.Equal(-1, new SkillSelectAllFilter().CalcCount(three));
 		Assert.Same(cards, new SkillSelectAllFilter().Filtering(cards, three));
-		Assert.Equal(1, new SkillUserSelectFilter(3).CalcCount(three));
+		Assert.Equal(3, new SkillUserSelectFilter(3).CalcCount(three));
 
 		SkillRandomSelectFilter random = new SkillRandomSelectFilter("N");
 		new BattleMgrBase(42);

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace Wizard
 {
@@ -21,6 +22,7 @@ namespace Wizard
         /// Used by the practice method to pick which class's difficulty buttons to check.
         /// </summary>
         private int SelectedPlayerID;   // 選択しているプレイヤーのクラスID
+        private SynchronizationContext m_MainThread = SynchronizationContext.Current;   // 生成したメインスレッド
         /**
          * @fn  MaintenanceView()
          * @brief   コンストラクタ
@@ -59,7 +61,8 @@ namespace Wizard
         ~MaintenanceView()
         {
             // インスタンス消すときにオブジェクトも削除
-            ClearMaintenanceView();
+            // The finalizer runs off the main thread, so the engine calls are handed to the main thread.
+            m_MainThread.Post(state => ClearMaintenanceView(), null);
         }
 
         /**

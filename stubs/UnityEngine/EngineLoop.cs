@@ -1,10 +1,13 @@
 // Stand-in for the Unity engine's player loop: the frame driver (stand-in only) that runs Start,
-// Update and coroutines, the yield instructions, Time, and the object cloning behind Instantiate.
+// Update and coroutines, the main thread's context, the yield instructions, Time, and the object
+// cloning behind Instantiate.
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -37,12 +40,28 @@ namespace UnityEngine
 
 		sealed class EndOfFrame { }
 
+		/// <summary>Like the engine's, the main thread's context runs what is posted to it at the next frame.</summary>
+		sealed class MainThreadContext : SynchronizationContext
+		{
+			internal readonly ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>> m_Posted = new ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>>();
+
+			public override void Post(SendOrPostCallback d, object state) { m_Posted.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state)); }
+		}
+
+		static readonly MainThreadContext s_Context = new MainThreadContext();
+
+		/// <summary>The thread that drives the frames; engine calls from any other thread throw.</summary>
+		internal static Thread MainThread;
+
 		/// <summary>Runs one frame: Start for new behaviours, Update, then the coroutines.</summary>
 		public static void Frame(float deltaTime = DefaultDeltaTime)
 		{
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
 			Time.frameCount++;
+			MainThread = Thread.CurrentThread;
+			SynchronizationContext.SetSynchronizationContext(s_Context);
+			while (s_Context.m_Posted.TryDequeue(out KeyValuePair<SendOrPostCallback, object> posted)) posted.Key(posted.Value);
 			SceneManagement.SceneManager.RunPending();
 			foreach (MonoBehaviour mb in Behaviours())
 			{
@@ -64,9 +83,11 @@ namespace UnityEngine
 			while (Time.time < end) Frame();
 		}
 
-		/// <summary>Drops every object, coroutine, scene, cached asset, log line, time and pref.</summary>
+		/// <summary>Drops every object, coroutine, posted call, scene, cached asset, log line, time and pref.</summary>
 		public static void Reset()
 		{
+			MainThread = Thread.CurrentThread;
+			s_Context.m_Posted.Clear();
 			foreach (GameObject go in Objects.ToArray()) Object.Destroy(go);
 			Objects.Clear();
 			Coroutines.Clear();

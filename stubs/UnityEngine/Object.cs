@@ -35,6 +35,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
+			if (System.Threading.Thread.CurrentThread != EngineLoop.MainThread) throw new InvalidOperationException("Destroy can only be called from the main thread.");
 			if (obj == null) return;
 			if (obj is GameObject go) go.DestroyHierarchy();
 			else if (obj is Component c) c.DestroyComponent();
