@@ -22,17 +22,17 @@ public class SkillSelectAllFilter : ISkillSelectFilter
 // ランダムに選択するスキル
 public class SkillRandomSelectFilter : ISkillSelectFilter
 {
-	readonly string m_contText;
+	readonly string m_countText;
 	int m_count;
 
 	public SkillRandomSelectFilter(string randomCountText)
 	{
-		m_contText = randomCountText;
+		m_countText = randomCountText;
 	}
 
 	public int CalcCount(SkillOptionValue option)
 	{
-		return option.ParseInt(m_contText);
+		return option.ParseInt(m_countText);
 	}
 
 	/// <summary>
@@ -97,16 +97,16 @@ public class SkillRandomSelectFilter : ISkillSelectFilter
 //ユーザー選択型スキル
 public class SkillUserSelectFilter : ISkillSelectFilter
 {
-	private int m_contText;
+	private int m_count;
 
 	public SkillUserSelectFilter(int count)
 	{
-		m_contText = count;
+		m_count = count;
 	}
 
 	public int CalcCount(SkillOptionValue option)
 	{
-		return m_contText;
+		return m_count;
 	}
 
 	public IEnumerable<BattleCardBase> Filtering(IEnumerable<BattleCardBase> cards, SkillOptionValue option)
