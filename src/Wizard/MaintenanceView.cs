@@ -115,7 +115,7 @@ namespace Wizard
 
                 // Defaults to true, so every greyed button gets a plate unless its case turns this
                 // off; only the gift and mission cases do.
-                bool isCreatePaneal = true;
+                bool isCreatePanel = true;
 
                 // メンテナンスコードごとに機能を使用不可
                 switch (Data.MyPage.data.maintenance_code_list[i])
@@ -131,10 +131,10 @@ namespace Wizard
                         break;
 
                     case NetworkDefine.MAINTENANCE_TYPE.GIFT_MAINTENANCE: // 贈り物周り
-                        isCreatePaneal = false;
+                        isCreatePanel = false;
                         // The gift and mission buttons come from the constructor rather than from
                         // the button list, and are greyed without a plate.
-                        MypageBtnObj = GiftButton != null ? GiftButton : null;
+                        MypageBtnObj = GiftButton;
                         break;
 
                     case NetworkDefine.MAINTENANCE_TYPE.SIGNUP_MAINTENANCE: // 新規登録周り
@@ -164,8 +164,8 @@ namespace Wizard
                         break;
 
                     case NetworkDefine.MAINTENANCE_TYPE.MISSION_MAINTENANCE: // ミッション周り
-                        isCreatePaneal = false;
-                        MypageBtnObj = MissionButton != null ? MissionButton : null;
+                        isCreatePanel = false;
+                        MypageBtnObj = MissionButton;
                         break;
 
                     case NetworkDefine.MAINTENANCE_TYPE.BP_POINT_MAINTENANCE: // ブロンズポイント周り
@@ -227,7 +227,7 @@ namespace Wizard
                     // グレイアウト
                     UIManager.SetObjectToGrey(MypageBtnObj.gameObject, true);
                     // メンテナンス表示作成？
-                    if (isCreatePaneal)
+                    if (isCreatePanel)
                     {
                         // The plate is added as a child of the button, so it moves with the
                         // button; it is only destroyed by the clear step, not by greying being
