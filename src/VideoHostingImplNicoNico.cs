@@ -15,7 +15,7 @@ public class VideoHostingImplNicoNico : VideoHostingImplBase
 	/// This is set when a running session must stop before it can restart in a new mode.
 	/// OnCameraStoppedSession consumes it.
 	/// </summary>
-	private bool _isReqRecCamersStart = false;
+	private bool _isReqRecCameraStart = false;
 	/// <summary>
 	/// A single 0.05 s wait object is reused for every poll, so polling allocates nothing new.
 	/// </summary>
@@ -44,66 +44,48 @@ public class VideoHostingImplNicoNico : VideoHostingImplBase
 		_isPublishingPaused = false;
 		
 		//------------------
-		NicoNico.FailedErrorDelegate error = new NicoNico.FailedErrorDelegate(OnError);
 		// Every handler added here must be removed in OnDestroy. The event keeps a reference to
 		// this object and would keep calling it after destruction.
-		NicoNico.SharedInstance.FailedError += error;
+		NicoNico.SharedInstance.FailedError += new NicoNico.FailedErrorDelegate(OnError);
 
 		// 録画
-		NicoNico.StartedRecordingDelegate startRecording = new NicoNico.StartedRecordingDelegate(OnStartRecording);
-		NicoNico.SharedInstance.StartedRecording += startRecording;
+		NicoNico.SharedInstance.StartedRecording += new NicoNico.StartedRecordingDelegate(OnStartRecording);
 
-		NicoNico.StoppedRecordingDelegate stoppedRecording = new NicoNico.StoppedRecordingDelegate(OnFinishRecording);
-		NicoNico.SharedInstance.StoppedRecording += stoppedRecording;
+		NicoNico.SharedInstance.StoppedRecording += new NicoNico.StoppedRecordingDelegate(OnFinishRecording);
 
-		NicoNico.PausedRecordingDelegate pausedRecording = new NicoNico.PausedRecordingDelegate(OnPauseRecording);
-		NicoNico.SharedInstance.PausedRecording += pausedRecording;
+		NicoNico.SharedInstance.PausedRecording += new NicoNico.PausedRecordingDelegate(OnPauseRecording);
 
-		NicoNico.ResumedRecordingDelegate resumedRecording = new NicoNico.ResumedRecordingDelegate(OnResumeRecording);
-		NicoNico.SharedInstance.ResumedRecording += resumedRecording;
+		NicoNico.SharedInstance.ResumedRecording += new NicoNico.ResumedRecordingDelegate(OnResumeRecording);
 
 		// アップロード
-		NicoNico.StartedUploadingDelegate startedUploading = new NicoNico.StartedUploadingDelegate(OnStartUploadRecording);
-		NicoNico.SharedInstance.StartedUploading += startedUploading;
+		NicoNico.SharedInstance.StartedUploading += new NicoNico.StartedUploadingDelegate(OnStartUploadRecording);
 
-		NicoNico.FinishedUploadingDelegate finishedUploading = new NicoNico.FinishedUploadingDelegate(OnFinishUploadRecording);
-		NicoNico.SharedInstance.FinishedUploading += finishedUploading;
+		NicoNico.SharedInstance.FinishedUploading += new NicoNico.FinishedUploadingDelegate(OnFinishUploadRecording);
 
 		// 生放送
-		NicoNico.ReadyForPublishingDelegate readyForPublishing = new NicoNico.ReadyForPublishingDelegate(OnReadyForPublishing);
-		NicoNico.SharedInstance.ReadyForPublishing += readyForPublishing;
+		NicoNico.SharedInstance.ReadyForPublishing += new NicoNico.ReadyForPublishingDelegate(OnReadyForPublishing);
 
-		NicoNico.StartedPublishingDelegate startedPublishing = new NicoNico.StartedPublishingDelegate(OnStartPublishing);
-		NicoNico.SharedInstance.StartedPublishing += startedPublishing;
+		NicoNico.SharedInstance.StartedPublishing += new NicoNico.StartedPublishingDelegate(OnStartPublishing);
 
-		NicoNico.StoppedPublishingDelegate stoppedPublishing = new NicoNico.StoppedPublishingDelegate(OnFinishPublishing);
-		NicoNico.SharedInstance.StoppedPublishing += stoppedPublishing;
+		NicoNico.SharedInstance.StoppedPublishing += new NicoNico.StoppedPublishingDelegate(OnFinishPublishing);
 
-		NicoNico.PausedPublishingDelegate pausedPublishing = new NicoNico.PausedPublishingDelegate(OnPausePublishing);
-		NicoNico.SharedInstance.PausedPublishing += pausedPublishing;
+		NicoNico.SharedInstance.PausedPublishing += new NicoNico.PausedPublishingDelegate(OnPausePublishing);
 
-		NicoNico.UpdatePublishTimesDelegate updatePublishTimes = new NicoNico.UpdatePublishTimesDelegate(OnUpdatePublishingTime);
-		NicoNico.SharedInstance.UpdatePublishTimes += updatePublishTimes;
+		NicoNico.SharedInstance.UpdatePublishTimes += new NicoNico.UpdatePublishTimesDelegate(OnUpdatePublishingTime);
 		
 		// View
-		NicoNico.OpenedViewDelegate openedView = new NicoNico.OpenedViewDelegate(OnOpenedView);
-		NicoNico.SharedInstance.OpenedView += openedView;
+		NicoNico.SharedInstance.OpenedView += new NicoNico.OpenedViewDelegate(OnOpenedView);
 		
-		NicoNico.ClosedViewDelegate closedView = new NicoNico.ClosedViewDelegate(OnClosedView);
-		NicoNico.SharedInstance.ClosedView += closedView;
+		NicoNico.SharedInstance.ClosedView += new NicoNico.ClosedViewDelegate(OnClosedView);
 
-		NicoNico.OpenedChildViewDelegate openedChildView = new NicoNico.OpenedChildViewDelegate(OnOpenedChildView);
-		NicoNico.SharedInstance.OpenedChildView += openedChildView;
+		NicoNico.SharedInstance.OpenedChildView += new NicoNico.OpenedChildViewDelegate(OnOpenedChildView);
 		
-		NicoNico.ClosedChildViewDelegate closedChildView = new NicoNico.ClosedChildViewDelegate(OnClosedChildView);
-		NicoNico.SharedInstance.ClosedChildView += closedChildView;
+		NicoNico.SharedInstance.ClosedChildView += new NicoNico.ClosedChildViewDelegate(OnClosedChildView);
 
 		// カメラ
-		NicoNico.CameraStartedSessionDelegate cdStartSession = new NicoNico.CameraStartedSessionDelegate(OnCameraStartedSession);
-		NicoNico.SharedInstance.CameraStartedSession += cdStartSession;
+		NicoNico.SharedInstance.CameraStartedSession += new NicoNico.CameraStartedSessionDelegate(OnCameraStartedSession);
 		
-		NicoNico.CameraStoppedSessionDelegate cdStopSession = new NicoNico.CameraStoppedSessionDelegate(OnCameraStoppedSession);
-		NicoNico.SharedInstance.CameraStoppedSession += cdStopSession;
+		NicoNico.SharedInstance.CameraStoppedSession += new NicoNico.CameraStoppedSessionDelegate(OnCameraStoppedSession);
 
 		// Preview setup waits on its own coroutine, so _isInitialized is true before the camera
 		// preview has been positioned.
@@ -169,8 +151,8 @@ public class VideoHostingImplNicoNico : VideoHostingImplBase
         SetFaceCameraWindowX(VideoHostingUtil.GetFaceCameraWindowXDefault());
         SetFaceCameraWindowY(VideoHostingUtil.GetFaceCameraWindowYDefault());
 
-        SetFaceCameraWindowWidth(72);
-        SetFaceCameraWindowHeight(72);
+        SetFaceCameraWindowWidth(VideoHostingUtil.FACECAMERAWINDOW_WIDTH_DEFAULT);
+        SetFaceCameraWindowHeight(VideoHostingUtil.FACECAMERAWINDOW_HEIGHT_DEFAULT);
 
 		VideoHostingDebugger.Log("InitializeFaceCamera end.");
     }
@@ -231,7 +213,7 @@ public class VideoHostingImplNicoNico : VideoHostingImplBase
 		List<string> tagsUnEditable = VideoHostingUtil.GetRecordingTagUnEditable();
 
 		// Tags are split into a list the user may edit and a list they may not.
-		bool isSuccess = NicoNico.SharedInstance.ShowUploadView(
+		NicoNico.SharedInstance.ShowUploadView(
  			NicoNico.VideoCategory.Game, strTitle, strDesc, tagsEditable, tagsUnEditable);
 	}
 
@@ -244,7 +226,7 @@ public class VideoHostingImplNicoNico : VideoHostingImplBase
 		string strDesc = VideoHostingUtil.GetPublishingDesc();
 		List<string> strTag = VideoHostingUtil.GetPublishingTagUnEditable();
 
-		bool result = NicoNico.SharedInstance.ShowPortalView(null, strTitle, strDesc, strTag);
+		NicoNico.SharedInstance.ShowPortalView(null, strTitle, strDesc, strTag);
 	}
 
     // ----------------------
@@ -269,19 +251,19 @@ public class VideoHostingImplNicoNico : VideoHostingImplBase
 	{
 		// Precondition: Publisher must exist. Stop, pause, resume and comment toggling dereference
 		// it unchecked.
-		bool result = NicoNico.SharedInstance.Publisher.StopPublishing();
+		NicoNico.SharedInstance.Publisher.StopPublishing();
 	}
 	
     public override void PausePublishing()
 	{
-		bool result = NicoNico.SharedInstance.Publisher.PausePublishing();
+		NicoNico.SharedInstance.Publisher.PausePublishing();
 		_isPublishingPaused = true;
 	}
 	
     public override void ResumePublishing()
 	{                         
 		// Resuming reuses the publisher's start call.
-		bool result = NicoNico.SharedInstance.Publisher.StartPublishing();
+		NicoNico.SharedInstance.Publisher.StartPublishing();
 		_isPublishingPaused = false;
 	}
 
@@ -358,7 +340,7 @@ public class VideoHostingImplNicoNico : VideoHostingImplBase
                 // A running session is stopped first and restarted from OnCameraStoppedSession.
                 // For example, going from CameraOnly to both sets the flag and stops, and the
                 // callback restarts with the microphone unmuted.
-                _isReqRecCamersStart = true;
+                _isReqRecCameraStart = true;
                 NicoNico.SharedInstance.Camera.StopSession();
             }
         }
@@ -426,14 +408,14 @@ public class VideoHostingImplNicoNico : VideoHostingImplBase
     /// The publishing mode goes straight to the publisher. Nothing is cached and no session restart
     /// is needed.
     /// </summary>
-    public override void SetPublishingFaceCameraMicrophoneStatus(bool isEnableCamera, bool isEnalbeMicrophon)
+    public override void SetPublishingFaceCameraMicrophoneStatus(bool isEnableCamera, bool isEnableMicrophone)
 	{
         if (NicoNico.SharedInstance.Publisher == null)
         {
             return;
         }
 
-        if (isEnableCamera && isEnalbeMicrophon)
+        if (isEnableCamera && isEnableMicrophone)
         {
             // Each pair of flags maps to exactly one publisher mode, and both false means None.
             NicoNico.SharedInstance.Publisher.PublishCameraMode = NicoNicoPublisher.CameraMode.Both;
@@ -442,7 +424,7 @@ public class VideoHostingImplNicoNico : VideoHostingImplBase
         {
             NicoNico.SharedInstance.Publisher.PublishCameraMode = NicoNicoPublisher.CameraMode.CameraOnly;
         }
-        else if (isEnalbeMicrophon)
+        else if (isEnableMicrophone)
         {
             NicoNico.SharedInstance.Publisher.PublishCameraMode = NicoNicoPublisher.CameraMode.MicrophoneOnly;
         }
@@ -665,9 +647,9 @@ public class VideoHostingImplNicoNico : VideoHostingImplBase
         _isPublishingPaused = false;
 
         // For example, a last remaining time of 0 or -0.5 gives true, while 12.3 gives false.
-        var compliteTime = _lastRemainingTime <= 0;
+        var isTimeOut = _lastRemainingTime <= 0;
 
-        VideoHostingUtil.OnFinishPublishing(compliteTime);
+        VideoHostingUtil.OnFinishPublishing(isTimeOut);
 		// After the reset, another finish without new updates would report true.
 		_lastRemainingTime = 0;
     }
@@ -745,9 +727,9 @@ public class VideoHostingImplNicoNico : VideoHostingImplBase
         VideoHostingUtil.OnCameraStoppedSession();
 
         // The flag is cleared before restarting, so one stop triggers at most one restart.
-        if (_isReqRecCamersStart)
+        if (_isReqRecCameraStart)
         {
-            _isReqRecCamersStart = false;
+            _isReqRecCameraStart = false;
             StartRecordingFaceCameraSession(_recCameraMode);
         }
     }

@@ -178,11 +178,11 @@ public class VideoHostingUtil : SingletonMonoBehaviour<VideoHostingUtil>
         var flags = Wizard.PlayerPrefsWrapper.GetValue(Wizard.PlayerPrefsWrapper.VIDEOHOSTING_FLAGS);
         if (enable)
         {
-            flags |= (int)(1 << (int)option);
+            flags |= 1 << (int)option;
         }
         else
         {
-            flags &= ~(int)(1 << (int)option);
+            flags &= ~(1 << (int)option);
         }
 
         Wizard.PlayerPrefsWrapper.SetValue(Wizard.PlayerPrefsWrapper.VIDEOHOSTING_FLAGS, flags);
@@ -236,7 +236,7 @@ public class VideoHostingUtil : SingletonMonoBehaviour<VideoHostingUtil>
         // the next call.
         instance._notificationDialog.onPushButton2 += VideoHostingUtil.OnNotificationClose;
 
-        var obj = Instantiate(instance._niconicoNotifcation) as GameObject;
+        var obj = Instantiate(instance._niconicoNotifcation);
         instance._notificationDialog.SetObj(obj);
         NguiObjs nguiObjs = obj.GetComponent<NguiObjs>();
 
