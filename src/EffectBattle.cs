@@ -42,7 +42,7 @@ public class EffectBattle : EffectIdx {
 	/// <summary>
 	/// Marked obsolete, so every call site gets a compiler warning.
 	/// </summary>
-	[System.ObsoleteAttribute]
+	[System.Obsolete]
 	public void PlaySummon(BattleCardBase card, Vector3 p0)
 	{
 		FromPos = p0;

@@ -11,7 +11,7 @@ public class EffectField : MonoBehaviour
 	{
 		// Reading material gives each renderer its own instance, so the swap leaves the shared
 		// asset unchanged.
-		Renderer[] TmpRenderer = base.gameObject.GetComponentsInChildren<Renderer>();
+		Renderer[] TmpRenderer = gameObject.GetComponentsInChildren<Renderer>();
 		for(int i = 0; i < TmpRenderer.Length; i++)
 		{
 			// A renderer switches only when a shader named "<name>(BG)" exists.
